@@ -8,7 +8,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 
 using WebPrilerenLib.UtilityHelpers;
-using DALDBEngineClassFactory;
 
 using com.@ref.lib.entities;
 using com.@ref.lib;

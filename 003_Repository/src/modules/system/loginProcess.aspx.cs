@@ -6,6 +6,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Web.SessionState;
+using WebPrilerenLib.UtilityHelpers;
 
 public class loginProcess : System.Web.UI.Page, IRequiresSessionState
 {
@@ -23,7 +24,7 @@ public class loginProcess : System.Web.UI.Page, IRequiresSessionState
     {
         base.OnPreRender(e);
 
-        if (Convert.ToString(Session["LAST_ERROR"]) == "INV_LOG")
+        if (Convert.ToString(Session["LAST_ERROR_CODE"]) == "INV_LOGIN")
         {
 
             _lblInvalidLogin.Visible = true;

@@ -8,7 +8,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 
 using WebPrilerenLib.UtilityHelpers;
-using DALDBEngineClassFactory;
 
 using com.@ref.lib.entities;
 using com.@ref.lib;
@@ -82,8 +81,8 @@ public partial class homePage : System.Web.UI.Page
 
     private void loadStatistics()
     {
-        IDbCommand _dbCommand = DALDBEngineClassFactory.DALDBEngineClassFactory.getIDbCommand();
-        IDbConnection _dbConnection = DALDBEngineClassFactory.DALDBEngineClassFactory.getIDbConnection();
+        IDbCommand _dbCommand = DALDBEngineClassFactory.getIDbCommand();
+        IDbConnection _dbConnection = DALDBEngineClassFactory.getIDbConnection();
         string _sqlStatement = string.Empty;
 
         try
