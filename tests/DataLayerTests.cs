@@ -69,6 +69,26 @@ public class DBUtilityTests : IDisposable
     }
 
     [Fact]
+    public void TransactionsRollBackOrCommitOnTheGivenConnection()
+    {
+        IDbConnection connection = DALDBEngineClassFactory.getIDbConnection();
+        connection.ConnectionString = _db.ConnectionString;
+        IDbCommand delete = DALDBEngineClassFactory.getIDbCommand();
+        delete.CommandText = "DELETE FROM Customer WHERE ObjectID = 1";
+
+        delete.Transaction = DALDBEngineClassFactory.getIDbTransaction(connection);
+        DBUtility.ExecuteSQLNonQuery(connection, delete);
+        delete.Transaction.Rollback();
+        Assert.Equal(2L, Convert.ToInt64(DBUtility.ExecuteScalarToObject(_db.ConnectionString, "SELECT COUNT(*) FROM Customer")));
+
+        delete.Transaction = DALDBEngineClassFactory.getIDbTransaction(connection, IsolationLevel.Serializable);
+        DBUtility.ExecuteSQLNonQuery(connection, delete);
+        delete.Transaction.Commit();
+        connection.Close();
+        Assert.Equal(1L, Convert.ToInt64(DBUtility.ExecuteScalarToObject(_db.ConnectionString, "SELECT COUNT(*) FROM Customer")));
+    }
+
+    [Fact]
     public void SearchDataTableFindsTheValueOfAnotherColumn()
     {
         DataTable table = DBUtility.ExecuteSQL2DataTable(_db.ConnectionString, "SELECT ObjectID, 'name' || ObjectID AS Name FROM Customer");

@@ -33,13 +33,15 @@ public class DALDBEngineClassFactory
         return (new System.Data.OleDb.OleDbCommand().Parameters);
     }
 
-    public static IDbTransaction getIDbTransaction()
+    public static IDbTransaction getIDbTransaction(IDbConnection connectionDB)
     {
-        return getIDbConnection().BeginTransaction();
+        if (connectionDB.State != ConnectionState.Open) connectionDB.Open();
+        return connectionDB.BeginTransaction();
     }
 
-    public static IDbTransaction getIDbTransaction(IsolationLevel isolationLeval)
+    public static IDbTransaction getIDbTransaction(IDbConnection connectionDB, IsolationLevel isolationLeval)
     {
-        return getIDbConnection().BeginTransaction(isolationLeval);
+        if (connectionDB.State != ConnectionState.Open) connectionDB.Open();
+        return connectionDB.BeginTransaction(isolationLeval);
     }
 }
