@@ -8,7 +8,7 @@ public sealed class TestDatabase : IDisposable
 
     public TestDatabase()
     {
-        string schema = File.ReadAllText(Path.Combine(RepositoryRoot, "005_Persistent", "schema.sql"));
+        string schema = File.ReadAllText(Path.Combine(RepositoryRoot, "Persistent", "schema.sql"));
         DBUtility.ExecuteSQLNonQuery(ConnectionString, schema);
     }
 
