@@ -496,15 +496,15 @@ internal class userBrowser : System.Windows.Forms.Form
 
 		string sqlStr = string.Empty;
 		string connStr = string.Empty;
-        string divertMsg = string.Empty;
+        string confirmMsg = string.Empty;
 		connStr = System.Convert.ToString(_propBag.getValue("DB_CONN_STR"));
 
 		userEditorUI userEditor = new userEditorUI();
 
 		if ((_dgvMain.SelectedRows.Count == 1)) {
 			try {
-                divertMsg = string.Format("Account {0}\r\nDeleting an user account will permantly remove all its details from the system. This is a non-reversible action. Please press OK if you want to DELETE the account or CANCEL to abort the process. ", _dgvMain[1, _dgvMain.SelectedRows[0].Index].Value.ToString());
-                if (MessageBox.Show(divertMsg, "Confirm DELETE", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.Cancel)
+                confirmMsg = string.Format("Account {0}\r\nDeleting an user account will permantly remove all its details from the system. This is a non-reversible action. Please press OK if you want to DELETE the account or CANCEL to abort the process. ", _dgvMain[1, _dgvMain.SelectedRows[0].Index].Value.ToString());
+                if (MessageBox.Show(confirmMsg, "Confirm DELETE", MessageBoxButtons.OKCancel, MessageBoxIcon.Question) == DialogResult.Cancel)
                 {
                     return;
                 }

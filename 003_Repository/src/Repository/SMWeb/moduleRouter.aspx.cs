@@ -17,8 +17,8 @@ public partial class moduleRouter : System.Web.UI.Page
 {
     string calledTo = string.Empty;
     string calledBy = string.Empty;
-    string commandStringRead = string.Empty;
-    string commandStringWrite = string.Empty;
+    string connectionStringRead = string.Empty;
+    string connectionStringWrite = string.Empty;
 
     protected void Page_Load(object sender, EventArgs e)
     {
@@ -161,16 +161,16 @@ public partial class moduleRouter : System.Web.UI.Page
                     WebHelper.ClearErrorSessionVariableValues(Context);
 
                     // Connection for reads
-                    commandStringRead = ConfigurationManager.AppSettings["connectionRead"];
-                    commandStringRead = commandStringRead.Replace("_USERID_", "servicemanuser");
-                    commandStringRead = commandStringRead.Replace("_PASSWORD_", "DB_PASSWORD_PLACEHOLDER");
-                    Session["CONNECTION_READ"] = commandStringRead;
+                    connectionStringRead = ConfigurationManager.AppSettings["connectionRead"];
+                    connectionStringRead = connectionStringRead.Replace("_USERID_", "servicemanuser");
+                    connectionStringRead = connectionStringRead.Replace("_PASSWORD_", "DB_PASSWORD_PLACEHOLDER");
+                    Session["CONNECTION_READ"] = connectionStringRead;
 
                     // Connection for writes
-                    commandStringWrite = ConfigurationManager.AppSettings["connectionWrite"];
-                    commandStringWrite = commandStringWrite.Replace("_USERID_", "servicemanuser");
-                    commandStringWrite = commandStringWrite.Replace("_PASSWORD_", "DB_PASSWORD_PLACEHOLDER");
-                    Session["CONNECTION_WRITE"] = commandStringWrite;
+                    connectionStringWrite = ConfigurationManager.AppSettings["connectionWrite"];
+                    connectionStringWrite = connectionStringWrite.Replace("_USERID_", "servicemanuser");
+                    connectionStringWrite = connectionStringWrite.Replace("_PASSWORD_", "DB_PASSWORD_PLACEHOLDER");
+                    Session["CONNECTION_WRITE"] = connectionStringWrite;
                 }
                 else
                 {
