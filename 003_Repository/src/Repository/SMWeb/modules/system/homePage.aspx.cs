@@ -62,7 +62,6 @@ public partial class homePage : System.Web.UI.Page
 
     private void validateApplicationLoginRights()
     {
-        string sessionUserName = string.Empty;
         string sessionUserAccessRight = string.Empty;
 
         sessionUserAccessRight = Convert.ToString(Session["USER_ACCESS_RIGHTS"]);
